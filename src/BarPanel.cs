@@ -40,6 +40,18 @@ public class BarMessageItem : BaseGmManage {
         labinfo.text = info;
         imgIcon.sprite = icon;
     }
+
+    /// <summary>
+    /// 从列表中取出一项并显示
+    /// </summary>
+    public static BarMessageItem Show(ItemManage<BarMessageItem> items, Sprite icon, string title, string info, string btn = null, UnityAction OnClick = null)
+    {
+        BarMessageItem item = items.Instantiate();
+        item.Init();
+        item.InitShow(icon, title, info, btn, OnClick);
+        item.ShowView();
+        return item;
+    }
 }
 
 

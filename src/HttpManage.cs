@@ -18,6 +18,8 @@ public class HttpManage : BaseGmManage
         local = 1,
         [Description("http://203.0.113.2")]
         OutSever = 2,
+        [Description("http://127.0.0.1")]
+        Loopback = 3,
     }
     public void Awake()
     {

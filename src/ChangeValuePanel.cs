@@ -1,0 +1,6 @@
+/// <summary>
+/// 数值变化弹窗
+/// </summary>
+public class ChangeValuePanel : PopupUIbase
+{
+}
