@@ -96,6 +96,10 @@ namespace UnityEngine
         public void SetActive(bool value)
         {
             active = value;
+            if (!value)
+            {
+                Engine.StopCoroutines(this);
+            }
             Engine.Wake(this);
         }
 
@@ -173,6 +177,7 @@ namespace UnityEngine
                 return;
             }
             transform.Detach();
+            Engine.StopCoroutines(this);
             foreach (Transform child in transform.children.ToArray())
             {
                 child.gameObject.DestroyTree();
@@ -204,6 +209,7 @@ namespace UnityEngine
         internal void Kill()
         {
             destroyed = true;
+            (this as MonoBehaviour)?.routines.Clear();
             if (this is MonoBehaviour mb && mb.awoken)
             {
                 Engine.Call(mb, "OnDestroy");
