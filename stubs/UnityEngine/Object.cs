@@ -177,7 +177,6 @@ namespace UnityEngine
                 return;
             }
             transform.Detach();
-            Engine.StopCoroutines(this);
             foreach (Transform child in transform.children.ToArray())
             {
                 child.gameObject.DestroyTree();
