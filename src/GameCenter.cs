@@ -159,11 +159,11 @@ public class GameCenter : BaseGmManage
         }
         if (player.setting.Speed2 == 1 && player.setting.Speed4 != 1)
         {
-            ChangADaySpeed(2);
+            ChangADaySpeed(1.5f);
         }
         else if (player.setting.Speed4 == 1)
         {
-            ChangADaySpeed(4);
+            ChangADaySpeed(player.setting.Speed2 == 1 ? 2.5f : 2);
         }
         homeFrame.SetYearMonthDay(player.GameTime());
         homeFrame.SetFixedMoney(player.fixedMoney);

@@ -214,8 +214,8 @@ public class ProductLine : Industry
 
         float v = inum * makeCost * player.GetMakeCostAddition(productId, data.Typeid);
 
-        getNum = 0;
         num = num+ lastNum - getNum- inum;
+        getNum = 0;
 
 
         return inum;
@@ -230,7 +230,7 @@ public class ProductLine : Industry
         //扣除原料
         for (int i = 0; i < needitem.Length; i++)
         {
-            needitem[i].Use = gnum * needitem[i].Num;
+            needitem[i].Use = gnum * needitem[i].Num * player.GetMakeCostAddition(productId, data.Typeid);
             if (!isNeedRaw)
             {
                 player.packet.UseItem(needitem[i].Id, needitem[i].Use);
@@ -417,6 +417,7 @@ public class Market : Industry
         Debug.Log("出售:speed:"+sellSpeed+":" + num);
         player.packet.UseItem(productId, num);
         float price = unitPrice * num;
+        com.GetMoney(price);
         data.StartTime.Day++;
     }
 

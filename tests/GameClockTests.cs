@@ -102,6 +102,33 @@ public class GameClockTests
     }
 
     [Fact]
+    public void ALoadedSaveRunsAtTheHourglassSpeedsBought()
+    {
+        TestGame.Start();
+        PlayerInfo player = TestGame.MakeSave(100);
+        player.setting.Speed2 = 1;
+        player.SaveData();
+        TestGame.Restart();
+        TestGame.Click("btnContinue");
+        Assert.Equal(41, GameCenter.Single.AdayTime);
+        TestGame.Player.setting.Speed4 = 1;
+        TestGame.Player.SaveData();
+        TestGame.Restart();
+        TestGame.Click("btnContinue");
+        Assert.Equal(25, GameCenter.Single.AdayTime);
+    }
+
+    [Fact]
+    public void AMakeCostLevelChangesTheRawMaterialsUsed()
+    {
+        TestGame.Start();
+        PlayerInfo player = TestGame.MakeSave(1000, lineStaff: 1, flour: 100);
+        player.data.Satdata.Data.Add(new ScienceATechnoloyData { Id = "2", Lv = 2 });
+        ((ProductLine)player.myPLine.productLine[0]).ProductNum(10);
+        Assert.Equal(82, player.packet.getNum("1"), 3);
+    }
+
+    [Fact]
     public void UseItemTakesNothingWhenTooFew()
     {
         TestGame.Start();
@@ -150,6 +177,7 @@ public class GameClockTests
         Market market = (Market)player.myPLine.productLine[1];
         market.GetTodayNum();
         Assert.Equal(12, player.packet.getNum("101"));
+        Assert.Equal(8 * 40, player.flowMoney);
         market.GetTodayNum();
         Assert.Equal(12, player.packet.getNum("101"));
     }
