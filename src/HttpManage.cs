@@ -218,6 +218,7 @@ public class HttpManage : BaseGmManage
             yield return www;
             if (www.error != null)
             {
+                GetObject<HintPanel>().ShowHint("系统提示", "网络连接失败", new string[] { "确定" }, new UnityAction[] { () => { GetObject<HintPanel>().HideView(); } });
             }
             else
             {

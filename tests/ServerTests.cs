@@ -89,5 +89,6 @@ public class NoServerTests
         Assert.Null(Unit.loginData);
         Assert.False(PlayerPrefs.HasKey("id"));
         Assert.Contains("2000年1月2日", TestGame.Texts());
+        Assert.Contains("网络连接失败", TestGame.Texts());
     }
 }
